@@ -281,67 +281,67 @@ namespace AxASControls {
         /// the sink. The engine call does not return until every handler finishes. The other Raise
         /// methods below behave the same way.
         /// </summary>
-        internal void RaiseOnOnStartInstallEx(object sender, DInstallEngineCtlEvents_OnStartInstallExEvent e) {
+        internal void RaiseOnStartInstallEx(object sender, DInstallEngineCtlEvents_OnStartInstallExEvent e) {
             if ((this.OnStartInstallEx != null)) {
                 this.OnStartInstallEx(sender, e);
             }
         }
         
-        internal void RaiseOnOnComponentProgress(object sender, DInstallEngineCtlEvents_OnComponentProgressEvent e) {
+        internal void RaiseOnComponentProgress(object sender, DInstallEngineCtlEvents_OnComponentProgressEvent e) {
             if ((this.OnComponentProgress != null)) {
                 this.OnComponentProgress(sender, e);
             }
         }
         
-        internal void RaiseOnOnCheckFreeSpace(object sender, DInstallEngineCtlEvents_OnCheckFreeSpaceEvent e) {
+        internal void RaiseOnCheckFreeSpace(object sender, DInstallEngineCtlEvents_OnCheckFreeSpaceEvent e) {
             if ((this.OnCheckFreeSpace != null)) {
                 this.OnCheckFreeSpace(sender, e);
             }
         }
         
-        internal void RaiseOnOnEngineProblem(object sender, DInstallEngineCtlEvents_OnEngineProblemEvent e) {
+        internal void RaiseOnEngineProblem(object sender, DInstallEngineCtlEvents_OnEngineProblemEvent e) {
             if ((this.OnEngineProblem != null)) {
                 this.OnEngineProblem(sender, e);
             }
         }
         
-        internal void RaiseOnOnStopInstall(object sender, DInstallEngineCtlEvents_OnStopInstallEvent e) {
+        internal void RaiseOnStopInstall(object sender, DInstallEngineCtlEvents_OnStopInstallEvent e) {
             if ((this.OnStopInstall != null)) {
                 this.OnStopInstall(sender, e);
             }
         }
         
-        internal void RaiseOnOnStopComponent(object sender, DInstallEngineCtlEvents_OnStopComponentEvent e) {
+        internal void RaiseOnStopComponent(object sender, DInstallEngineCtlEvents_OnStopComponentEvent e) {
             if ((this.OnStopComponent != null)) {
                 this.OnStopComponent(sender, e);
             }
         }
         
-        internal void RaiseOnOnStartComponent(object sender, DInstallEngineCtlEvents_OnStartComponentEvent e) {
+        internal void RaiseOnStartComponent(object sender, DInstallEngineCtlEvents_OnStartComponentEvent e) {
             if ((this.OnStartComponent != null)) {
                 this.OnStartComponent(sender, e);
             }
         }
         
-        internal void RaiseOnOnStartInstall(object sender, DInstallEngineCtlEvents_OnStartInstallEvent e) {
+        internal void RaiseOnStartInstall(object sender, DInstallEngineCtlEvents_OnStartInstallEvent e) {
             if ((this.OnStartInstall != null)) {
                 this.OnStartInstall(sender, e);
             }
         }
         
-        internal void RaiseOnOnEngineStatusChange(object sender, DInstallEngineCtlEvents_OnEngineStatusChangeEvent e) {
+        internal void RaiseOnEngineStatusChange(object sender, DInstallEngineCtlEvents_OnEngineStatusChangeEvent e) {
             if ((this.OnEngineStatusChange != null)) {
                 this.OnEngineStatusChange(sender, e);
             }
         }
         
-        internal void RaiseOnOnProgress(object sender, DInstallEngineCtlEvents_OnProgressEvent e) {
+        internal void RaiseOnProgress(object sender, DInstallEngineCtlEvents_OnProgressEvent e) {
             if ((this.OnProgress != null)) {
                 this.OnProgress(sender, e);
             }
         }
         
-        internal void RaiseOnOnReadyStateChange(object sender, DInstallEngineCtlEvents_OnReadyStateChangeEvent e) {
+        internal void RaiseOnReadyStateChange(object sender, DInstallEngineCtlEvents_OnReadyStateChangeEvent e) {
             if ((this.OnReadyStateChange != null)) {
                 this.OnReadyStateChange(sender, e);
             }
@@ -544,57 +544,57 @@ namespace AxASControls {
         /// </summary>
         public virtual void OnStartInstallEx(int lTotalDLSize, int lTotalInsSize) {
             DInstallEngineCtlEvents_OnStartInstallExEvent e = new DInstallEngineCtlEvents_OnStartInstallExEvent(lTotalDLSize, lTotalInsSize);
-            this.parent.RaiseOnOnStartInstallEx(parent, e);
+            this.parent.RaiseOnStartInstallEx(parent, e);
         }
         
         public virtual void OnComponentProgress(string strID, int lPhase, string strName, string strString, int lSoFar, int lTotal) {
             DInstallEngineCtlEvents_OnComponentProgressEvent e = new DInstallEngineCtlEvents_OnComponentProgressEvent(strID, lPhase, strName, strString, lSoFar, lTotal);
-            this.parent.RaiseOnOnComponentProgress(parent, e);
+            this.parent.RaiseOnComponentProgress(parent, e);
         }
         
         public virtual void OnCheckFreeSpace(string chWin, int dwWin, string chInstall, int dwInstall, string chDL, int dwDL) {
             DInstallEngineCtlEvents_OnCheckFreeSpaceEvent e = new DInstallEngineCtlEvents_OnCheckFreeSpaceEvent(chWin, dwWin, chInstall, dwInstall, chDL, dwDL);
-            this.parent.RaiseOnOnCheckFreeSpace(parent, e);
+            this.parent.RaiseOnCheckFreeSpace(parent, e);
         }
         
         public virtual void OnEngineProblem(int lProblem) {
             DInstallEngineCtlEvents_OnEngineProblemEvent e = new DInstallEngineCtlEvents_OnEngineProblemEvent(lProblem);
-            this.parent.RaiseOnOnEngineProblem(parent, e);
+            this.parent.RaiseOnEngineProblem(parent, e);
         }
         
         public virtual void OnStopInstall(int lResult, string strString, int lStatus) {
             DInstallEngineCtlEvents_OnStopInstallEvent e = new DInstallEngineCtlEvents_OnStopInstallEvent(lResult, strString, lStatus);
-            this.parent.RaiseOnOnStopInstall(parent, e);
+            this.parent.RaiseOnStopInstall(parent, e);
         }
         
         public virtual void OnStopComponent(string strID, int lResult, int lPhase, string strName, int lStatus) {
             DInstallEngineCtlEvents_OnStopComponentEvent e = new DInstallEngineCtlEvents_OnStopComponentEvent(strID, lResult, lPhase, strName, lStatus);
-            this.parent.RaiseOnOnStopComponent(parent, e);
+            this.parent.RaiseOnStopComponent(parent, e);
         }
         
         public virtual void OnStartComponent(string strID, int lTotalSize, string strName) {
             DInstallEngineCtlEvents_OnStartComponentEvent e = new DInstallEngineCtlEvents_OnStartComponentEvent(strID, lTotalSize, strName);
-            this.parent.RaiseOnOnStartComponent(parent, e);
+            this.parent.RaiseOnStartComponent(parent, e);
         }
         
         public virtual void OnStartInstall(int lTotalSize) {
             DInstallEngineCtlEvents_OnStartInstallEvent e = new DInstallEngineCtlEvents_OnStartInstallEvent(lTotalSize);
-            this.parent.RaiseOnOnStartInstall(parent, e);
+            this.parent.RaiseOnStartInstall(parent, e);
         }
         
         public virtual void OnEngineStatusChange(int newEngineStatus, int substatus) {
             DInstallEngineCtlEvents_OnEngineStatusChangeEvent e = new DInstallEngineCtlEvents_OnEngineStatusChangeEvent(newEngineStatus, substatus);
-            this.parent.RaiseOnOnEngineStatusChange(parent, e);
+            this.parent.RaiseOnEngineStatusChange(parent, e);
         }
         
         public virtual void OnProgress(int percentDone) {
             DInstallEngineCtlEvents_OnProgressEvent e = new DInstallEngineCtlEvents_OnProgressEvent(percentDone);
-            this.parent.RaiseOnOnProgress(parent, e);
+            this.parent.RaiseOnProgress(parent, e);
         }
         
         public virtual void OnReadyStateChange(int newState) {
             DInstallEngineCtlEvents_OnReadyStateChangeEvent e = new DInstallEngineCtlEvents_OnReadyStateChangeEvent(newState);
-            this.parent.RaiseOnOnReadyStateChange(parent, e);
+            this.parent.RaiseOnReadyStateChange(parent, e);
         }
     }
 }
